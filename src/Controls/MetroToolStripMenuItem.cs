@@ -34,8 +34,8 @@ namespace MetroFramework.Controls
           }
           else
           {
-            // The literal 24 matches kImageSize. Change both together.
-            g.DrawImage(img, 0, 0, 24, 24);
+            g.DrawImage(img, 0, 0, MetroContextMenuStrip.kImageSize,
+              MetroContextMenuStrip.kImageSize);
           }
         }
       }
