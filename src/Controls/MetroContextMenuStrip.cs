@@ -24,10 +24,10 @@ namespace MetroFramework.Controls
     {
       // Every entry gets its own kImageSize canvas. Without an image it stays blank, so the text
       // lines up with entries that have icons.
-      var newEmptyImage = new Bitmap(kImageSize, kImageSize);
+      var canvas = new Bitmap(kImageSize, kImageSize);
       if (img != null)
       {
-        using (var g = Graphics.FromImage(newEmptyImage))
+        using (var g = Graphics.FromImage(canvas))
         {
           g.SmoothingMode = SmoothingMode.AntiAlias;
           if (imageScaling == ToolStripItemImageScaling.SizeToFit)
@@ -43,7 +43,7 @@ namespace MetroFramework.Controls
         }
       }
 
-      img = newEmptyImage;
+      img = canvas;
 
       var item = new MetroToolStripMenuItem(text, img ?? EmptyImage);
 

@@ -19,12 +19,12 @@ namespace MetroFramework.Controls
     {
       // Same canvas rules as MetroContextMenuStrip.AddItem, but entries go into this item's
       // drop-down, which builds a submenu.
-      var newEmptyImage = new Bitmap(MetroContextMenuStrip.kImageSize,
+      var canvas = new Bitmap(MetroContextMenuStrip.kImageSize,
         MetroContextMenuStrip.kImageSize);
 
       if (img != null)
       {
-        using (var g = Graphics.FromImage(newEmptyImage))
+        using (var g = Graphics.FromImage(canvas))
         {
           g.SmoothingMode = SmoothingMode.AntiAlias;
           if (imageScaling == ToolStripItemImageScaling.SizeToFit)
@@ -40,7 +40,7 @@ namespace MetroFramework.Controls
         }
       }
 
-      img = newEmptyImage;
+      img = canvas;
 
       var item = new MetroToolStripMenuItem(text, img ?? MetroContextMenuStrip.EmptyImage);
 
