@@ -10,8 +10,6 @@ namespace MetroFramework.Controls
   {
     public const int kImageSize = 24;
 
-    internal static Bitmap EmptyImage = new Bitmap(kImageSize, kImageSize);
-
     public bool CloseContextMenu { get; set; } = true;
 
     public MetroContextMenuStrip()
@@ -43,9 +41,7 @@ namespace MetroFramework.Controls
         }
       }
 
-      img = canvas;
-
-      var item = new MetroToolStripMenuItem(text, img ?? EmptyImage);
+      var item = new MetroToolStripMenuItem(text, canvas);
 
       item.ImageAlign = ContentAlignment.MiddleLeft;
       // The canvas is already kImageSize square, so the item must not rescale it.

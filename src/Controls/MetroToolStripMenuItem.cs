@@ -40,9 +40,7 @@ namespace MetroFramework.Controls
         }
       }
 
-      img = canvas;
-
-      var item = new MetroToolStripMenuItem(text, img ?? MetroContextMenuStrip.EmptyImage);
+      var item = new MetroToolStripMenuItem(text, canvas);
 
       item.ImageAlign = ContentAlignment.MiddleLeft;
       item.ImageScaling = ToolStripItemImageScaling.None;
