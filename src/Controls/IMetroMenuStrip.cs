@@ -1,4 +1,4 @@
-using System.Drawing.Drawing2D;
+using System.Drawing;
 using System.Windows.Forms;
 
 // Summary:
@@ -10,6 +10,6 @@ namespace MetroFramework.Controls
   /// </summary>
   public interface IMetroMenuStrip
   {
-    MetroToolStripMenuItem AddItem(string text, System.Drawing.Image img = null, ToolStripItemImageScaling imageScaling = ToolStripItemImageScaling.SizeToFit);
+    MetroToolStripMenuItem AddItem(string text, Image img = null, ToolStripItemImageScaling imageScaling = ToolStripItemImageScaling.SizeToFit);
   }
 }
